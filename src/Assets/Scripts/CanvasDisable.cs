@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CanvasDisable : MonoBehaviour {
+    public Canvas canvas;
+
+    public GameObject VSelectPanel;
+
+    public void Disable()
+    {
+        canvas.enabled = false;
+    }
+    public void PanelDisable()
+    {
+    }
+
+    public void Enable()
+    {
+        canvas.enabled = true;
+    }
+}
