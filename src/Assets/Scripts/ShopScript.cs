@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ShopScript : MonoBehaviour
+{
+
+    public static int BinaryCubesBought = 0;
+
+}
