@@ -62,4 +62,4 @@ while ((line = Console.ReadLine()) != null)
 }
 
 // Any object in the scene, shown or hidden.
-static GameObject Get(string name) => GameObject.all.Find(go => go.name == name);
+static GameObject Get(string name) => GameObject.all.Find(go => go.name == name) ?? throw new ArgumentException(name + " is not in the scene");

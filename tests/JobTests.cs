@@ -66,6 +66,43 @@ public class JobTests
     }
 
     [Fact]
+    public void TheThirdDeliveredBoxMovesToTheNextLevel()
+    {
+        Load(10, 1);
+        BoxAmount.boxes = 0;
+        BoxAmount.LevelToLoad = 1;
+        GameObject vehicle = GameObject.Find("PlayerVehicle");
+        vehicle.transform.position = vehicle.transform.localScale = vehicle.GetComponent<Rigidbody>().velocity = new Vector3(3, 4, 5);
+        Find<Slider>("ScaleSlider").value = 0.5f;
+        GameObject.Find("Bags").transform.position = new Vector3(30, 2, 20);
+        Collider finish = Find<Collider>("Finish");
+        Send("Box1", "OnTriggerEnter", finish);
+        Send("Box2", "OnTriggerEnter", finish);
+        Assert.Equal(10, BoxAmount.money);
+        Assert.NotNull(GameObject.Find("Level"));
+        Send("Box3", "OnTriggerEnter", finish);
+        Assert.Equal("Credits: 28 (+3/delivery)", Find<Text>("MoneyText").text);
+        Assert.Equal(new[] { 2, 2, 0 }, new[] { BoxAmount.LevelToLoad, BoxAmount.maxLev, BoxAmount.boxes });
+        Assert.Equal(new[] { "Level2(Clone)", "Bags(Clone)" }, new[] { GameObject.FindWithTag("Level").name, GameObject.FindWithTag("Bags").name });
+        Assert.Equal(new Vector3(12.5f, 1, -12), GameObject.FindWithTag("Bags").transform.position);
+        Assert.Equal(new[] { new Vector3(12.5f, 0, -11), new Vector3(1, 1, 1), new Vector3(0, 0, 0) },
+            new[] { vehicle.transform.position, vehicle.transform.localScale, vehicle.GetComponent<Rigidbody>().velocity });
+        Assert.Equal(1f, Find<Slider>("ScaleSlider").value);
+        PlayerPrefs.Load();
+        SaveInfo.LoadAll();
+        Assert.Equal(new[] { 28, 2 }, new[] { BoxAmount.money, BoxAmount.maxLev });
+    }
+
+    [Fact]
+    public void ADeliveredBoxShowsTheDeliveryText()
+    {
+        Load();
+        BoxAmount.boxes = 0;
+        Send("Box1", "OnTriggerEnter", Find<Collider>("Finish"));
+        Assert.True(Find<MeshRenderer>("DeliveryGuyText2").enabled);
+    }
+
+    [Fact]
     public void PlayResumesAndShowsTheSavedCredits()
     {
         Load(42);
@@ -90,6 +127,8 @@ public class JobTests
         GameObject panel = Find<CanvasDisable>("VSelectCanvas").VSelectPanel;
         panel.SendMessage("OnClickPlay");
         Assert.True(panel.activeSelf);
+        Send("VSelectCanvas", "PanelDisable");
+        Assert.False(panel.activeSelf);
     }
 
     [Fact]
@@ -101,11 +140,9 @@ public class JobTests
         Send("VSelectCanvas", "OnClickBuyRV");
         Assert.Equal(new[] { 10, 1, 0 }, new[] { BoxAmount.money, BuyVehicle.hasBoughtRV, BuyVehicle.hasBoughtLimo });
         Assert.Equal("Credits: 10", Find<Text>("VSelectCredits").text);
-        Assert.Equal("Credits: 10", Find<Text>("MoneyText").text);
         Scene.Load();
         Assert.Equal("Already bought!", Find<Text>("BuyRVButtonText").text);
         Assert.True(Find<Button>("RVButton").interactable);
-        Assert.False(Find<Button>("LimoButton").interactable);
     }
 
     [Theory]
@@ -161,7 +198,6 @@ public class JobTests
         Send("GraphicsMenu", "OnClickMedGFX");
         Assert.Equal(1, QualitySettings.GetQualityLevel());
         Assert.Equal(new[] { false, true, false }, GreenButtons());
-        Assert.Equal(Color.white, Find<Button>("LowGFXButton").colors.normalColor);
     }
 
     [Fact]

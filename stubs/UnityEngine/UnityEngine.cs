@@ -235,29 +235,17 @@ public static class Debug
 public static class PlayerPrefs
 {
     const string path = "PlayerPrefs.txt";
-    static Dictionary<string, int> ints;
+    static Dictionary<string, int> ints = Read();
 
-    // Reads what the last Save wrote, in the working folder.
-    public static void Load()
-    {
-        ints = new Dictionary<string, int>();
-        foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
-        {
-            ints[line.Split('=')[0]] = int.Parse(line.Split('=')[1]);
-        }
-    }
+    // Reads afresh what the last Save wrote, in the working folder.
+    public static void Load() => ints = Read();
 
-    public static int GetInt(string key, int defaultValue = 0)
-    {
-        if (ints == null) Load();
-        return ints.GetValueOrDefault(key, defaultValue);
-    }
+    static Dictionary<string, int> Read() => !File.Exists(path) ? new Dictionary<string, int>()
+        : File.ReadAllLines(path).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
 
-    public static void SetInt(string key, int value)
-    {
-        if (ints == null) Load();
-        ints[key] = value;
-    }
+    public static int GetInt(string key, int defaultValue = 0) => ints.GetValueOrDefault(key, defaultValue);
+
+    public static void SetInt(string key, int value) => ints[key] = value;
 
     public static void Save() => File.WriteAllLines(path, ints.Select(pair => pair.Key + "=" + pair.Value));
 }

@@ -17,6 +17,8 @@ public class BoxTrigger : MonoBehaviour
         if (other.CompareTag("Finish"))
         {
             BoxAmount.boxes = BoxAmount.boxes + 1;
+            FinishGameText.enterTrigger();
+            BoxAmount.CallNewLevel();
         }
 
         if (other.CompareTag("TruckBed")) {

@@ -12,6 +12,7 @@ public class CanvasDisable : MonoBehaviour {
     }
     public void PanelDisable()
     {
+        VSelectPanel.SetActive(false);
     }
 
     public void Enable()
