@@ -11,9 +11,7 @@ public class CanvasTools : MonoBehaviour {
 
     public void OnClickBack()
     {
-        GameObject go = gameObject;
-        Canvas temp = go.GetComponent<Canvas>();
-        temp.enabled = false;
+        GetComponent<Canvas>().enabled = false;
 
     }
 
