@@ -124,7 +124,7 @@ public class BoxAmount : MonoBehaviour
             Vehic.transform.position = new Vector3(12.5f,0, -11);
             Vehic.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
 
-            Object.Instantiate(Resources.Load("Bags"), SpawnVehicles.bagPosition, Quaternion.Euler(0, 0, 0));
+            Object.Instantiate(Resources.Load("Bags"), SpawnVehicles.bagPosition, Quaternion.identity);
             Bag.transform.rotation = new Quaternion(0, 0, 0, 0);
 
 
