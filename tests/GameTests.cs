@@ -7,7 +7,7 @@ using Xunit;
 // The scripts keep static state: one test at a time, each setting what it relies on.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     // Saves this progress, as a last run would have left it, then loads the example's scene.
     static void Load(int money = 0, int pro = 0)
